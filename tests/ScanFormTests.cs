@@ -26,15 +26,15 @@ namespace ScanForm.Tests
             Directory.Delete(_dir, true);
         }
 
-        private static ScanForm NewForm(ColourSetting colour, string pdfPath = "")
+        private ScanForm NewForm(ColourSetting colour = ColourSetting.Colour)
         {
             var settings = new ScanSettings { Resolution = new ResolutionSettings { ColourSetting = colour } };
-            return new ScanForm(settings, pdfPath);
+            return new ScanForm(settings, PdfFolder + "\\scan.pdf");
         }
 
         private ScanForm Scan()
         {
-            var form = NewForm(ColourSetting.Colour, PdfFolder + "\\scan.pdf");
+            var form = NewForm();
             Assert.Equal(DialogResult.OK, form.ShowDialog());
             return form;
         }
@@ -85,13 +85,13 @@ namespace ScanForm.Tests
         [Fact]
         public void UnreachableScannerAsksAgain()
         {
-            var form = NewForm(ColourSetting.Colour, PdfFolder + "\\scan.pdf");
+            var form = NewForm();
             using (Answer(DialogResult.No))
                 form.ShowDialog();
             Assert.True(form.ScanError);
             Assert.False(form.ScanSucessful);
 
-            form = NewForm(ColourSetting.Colour, PdfFolder + "\\scan.pdf");
+            form = NewForm();
             using (Answer(DialogResult.Yes, () => MakePages(1)))
                 form.ShowDialog();
             Assert.True(form.ScanSucessful);
