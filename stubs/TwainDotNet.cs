@@ -40,8 +40,11 @@ namespace TwainDotNet
         public event EventHandler<TransferImageEventArgs> TransferImage;
         public event EventHandler<ScanningCompleteEventArgs> ScanningComplete;
 
+        // With SCANNER_PAGES unset no scanner is installed, and setting TWAIN up fails.
         public Twain(WinFormsWindowMessageHook messageHook)
         {
+            if (Environment.GetEnvironmentVariable("SCANNER_PAGES") == null)
+                throw new TwainException("No scanner installed: SCANNER_PAGES is not set");
         }
 
         public void StartScanning(ScanSettings settings)
