@@ -65,7 +65,7 @@ namespace ScanForm
 
         public void StartScanning(){
             try{
-            _twain.StartScanning(Settings);
+            _twain?.StartScanning(Settings);
             }catch (TwainException ex) {
                 ShowDialog(ex,true);
             }

@@ -95,6 +95,13 @@ namespace ScanForm.Tests
             using (Answer(DialogResult.Yes, () => MakePages(1)))
                 form.ShowDialog();
             Assert.True(form.ScanSucessful);
+
+            // No scanner installed: the prompt comes while TWAIN is set up, and No closes the dialog.
+            Environment.SetEnvironmentVariable("SCANNER_PAGES", null);
+            using (Answer(DialogResult.No))
+                form = NewForm();
+            Assert.Equal(DialogResult.Cancel, form.ShowDialog());
+            Assert.True(form.ScanError);
         }
 
         [Fact]
