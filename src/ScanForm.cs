@@ -176,12 +176,14 @@ namespace ScanForm
 
         public void SaveToPdf(){
             // A return of 0 is treated as a failed save. The folder is then built from the path up
-            // to the last backslash and the save is tried once more. For example, "C:\a\b\x.pdf"
-            // creates "C:\a\b".
+            // to the last backslash, when there is one, and the save is tried once more. For example,
+            // "C:\a\b\x.pdf" creates "C:\a\b".
             if (_pdfLib.SaveToFile(_pdfPath) == 0)
             {
                 string[] strs = _pdfPath.Split('\\');
-                Directory.CreateDirectory(string.Join("\\", strs.Take(strs.Count() - 1)));
+                string folder = string.Join("\\", strs.Take(strs.Count() - 1));
+                if (folder != "")
+                    Directory.CreateDirectory(folder);
                 _pdfLib.SaveToFile(_pdfPath);
             }
         }

@@ -26,15 +26,15 @@ namespace ScanForm.Tests
             Directory.Delete(_dir, true);
         }
 
-        private ScanForm NewForm(ColourSetting colour = ColourSetting.Colour)
+        private ScanForm NewForm(ColourSetting colour = ColourSetting.Colour, string pdfPath = null)
         {
             var settings = new ScanSettings { Resolution = new ResolutionSettings { ColourSetting = colour } };
-            return new ScanForm(settings, PdfFolder + "\\scan.pdf");
+            return new ScanForm(settings, pdfPath ?? PdfFolder + "\\scan.pdf");
         }
 
-        private ScanForm Scan()
+        private ScanForm Scan(string pdfPath = null)
         {
-            var form = NewForm();
+            var form = NewForm(pdfPath: pdfPath);
             Assert.Equal(DialogResult.OK, form.ShowDialog());
             return form;
         }
@@ -71,6 +71,9 @@ namespace ScanForm.Tests
             Assert.True(form.ScanSucessful);
             Assert.False(form.ScanError);
             Assert.True(Directory.Exists(PdfFolder));
+
+            // A path with no folder in it: the retry makes no folder and the dialog still closes.
+            Scan("scan.pdf");
         }
 
         [Fact]
