@@ -90,8 +90,7 @@ namespace ScanForm
                 // _isFirstPage is still true when no image arrived, so no file is written and
                 // ScanSucessful stays false.
                 if (!_isFirstPage){
-                    SaveToPdf();
-                    ScanSucessful = true;
+                    ScanSucessful = SaveToPdf();
                 }
                 Close();
             };
@@ -174,18 +173,19 @@ namespace ScanForm
             _pdfLib.FitImage(0, height, width, height,1,1,0);
         }
 
-        public void SaveToPdf(){
+        public Boolean SaveToPdf(){
             // A return of 0 is treated as a failed save. The folder is then built from the path up
             // to the last backslash, when there is one, and the save is tried once more. For example,
-            // "C:\a\b\x.pdf" creates "C:\a\b".
+            // "C:\a\b\x.pdf" creates "C:\a\b". Returns whether the file was saved.
             if (_pdfLib.SaveToFile(_pdfPath) == 0)
             {
                 string[] strs = _pdfPath.Split('\\');
                 string folder = string.Join("\\", strs.Take(strs.Count() - 1));
                 if (folder != "")
                     Directory.CreateDirectory(folder);
-                _pdfLib.SaveToFile(_pdfPath);
+                return _pdfLib.SaveToFile(_pdfPath) != 0;
             }
+            return true;
         }
 
         private void label1_Click(object sender, EventArgs e){

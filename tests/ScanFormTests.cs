@@ -68,7 +68,8 @@ namespace ScanForm.Tests
         {
             MakePages(2);
             var form = Scan();
-            Assert.True(form.ScanSucessful);
+            // The locked library writes no file, so the scan is not reported as saved.
+            Assert.False(form.ScanSucessful);
             Assert.False(form.ScanError);
             Assert.True(Directory.Exists(PdfFolder));
 
@@ -96,8 +97,8 @@ namespace ScanForm.Tests
 
             form = NewForm();
             using (Answer(DialogResult.Yes, () => MakePages(1)))
-                form.ShowDialog();
-            Assert.True(form.ScanSucessful);
+                Assert.Equal(DialogResult.OK, form.ShowDialog());
+            Assert.True(Directory.Exists(PdfFolder));
 
             // No scanner installed: the prompt comes while TWAIN is set up, and No closes the dialog.
             Environment.SetEnvironmentVariable("SCANNER_PAGES", null);
