@@ -51,7 +51,7 @@ namespace ScanForm
             try{
                 InitTwain();
             }catch (TwainException ex){
-                ShowDialog(ex,false);
+                AskToRetry(ex,false);
             }
         }
         
@@ -67,7 +67,7 @@ namespace ScanForm
             try{
             _twain?.StartScanning(Settings);
             }catch (TwainException ex) {
-                ShowDialog(ex,true);
+                AskToRetry(ex,true);
             }
         }
 
@@ -96,7 +96,7 @@ namespace ScanForm
             };
         }
 
-        private void ShowDialog(TwainException ex, Boolean startScan)
+        private void AskToRetry(TwainException ex, Boolean startScan)
         {
             Boolean b;
             // The loop repeats while re-initialising or restarting the scan throws. Answering No
