@@ -98,11 +98,11 @@ namespace ScanForm
 
         private void AskToRetry(TwainException ex, Boolean startScan)
         {
-            Boolean b;
+            Boolean connected;
             // The loop repeats while re-initialising or restarting the scan throws. Answering No
             // sets ScanError and ends the loop.
             do{
-                b = true;
+                connected = true;
                 if (MessageBox.Show("Povezava z optičnim čitalnikom ni vzpostavljena.\nResetirajte napravo in pokusite znova. Nadaljujem?", ex.Message , MessageBoxButtons.YesNo) == DialogResult.No){
                     ScanError = true;
                     if (startScan){
@@ -123,10 +123,10 @@ namespace ScanForm
                             _twain.StartScanning(Settings);
                         }
                     }catch{
-                        b = false;
+                        connected = false;
                     }
                 }
-            } while (!b);
+            } while (!connected);
         }
 
         private byte[] ConvertToPng(Bitmap bitmap, int bitDepth)
