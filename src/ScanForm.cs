@@ -84,7 +84,7 @@ namespace ScanForm
                     args.Image.Dispose();
                 }
             };
-            _twain.ScanningComplete += delegate(object e, ScanningCompleteEventArgs i){
+            _twain.ScanningComplete += delegate(object sender, ScanningCompleteEventArgs args){
                 Enabled = true;
                 DialogResult = DialogResult.OK;
                 // _isFirstPage is still true when no image arrived, so no file is written and
