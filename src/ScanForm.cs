@@ -163,8 +163,7 @@ namespace ScanForm
             // The PDF document starts with one page, so the first image goes onto it and only
             // later images add and select a new page.
             if (!_isFirstPage){
-                int i = _pdfLib.NewPage();
-                _pdfLib.SelectPage(i);
+                _pdfLib.SelectPage(_pdfLib.NewPage());
             }
             _pdfLib.AddImageFromString(image, 0);
             _pdfLib.SetPageSize("A4");
